@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[System.Serializable]
+public class GameMode_Outfit : GameLogicMode
+{
+	public GameMode_Outfit() {}
+}

@@ -1,0 +1,6 @@
+public enum HairColour
+{
+	Blond,
+	Black,
+	Brown
+}
