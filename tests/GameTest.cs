@@ -20,6 +20,7 @@ public abstract class GameTest
 		Application.platform = RuntimePlatform.IPhonePlayer;
 		InAppPurchaseManager.Get().TestSetFullVersionOwned(false);
 		Achievements.s_Awarded.Clear();
+		for (int i = 0; i < 5; i++) DialogueSheet.Instance().UpdateRenewTurns();
 	}
 
 	protected static string Run(Action action)
