@@ -70,5 +70,21 @@ public abstract class GameTest
 		Start(Loader.SCENE_GAME);
 	}
 
+	/// <summary>
+	/// A new game played up to the activities menu: the first statement, then a kiss.
+	/// </summary>
+	protected static void ToActivities()
+	{
+		NewGame(0);
+		KissThenWaitForActivities();
+	}
+
+	protected static void KissThenWaitForActivities()
+	{
+		Until("Kiss");
+		Tap("Kiss");
+		Until("Speak");
+	}
+
 	protected static int Mode() { return GameLogicController.CurrentModeIdS(); }
 }

@@ -5,17 +5,6 @@ using Xunit;
 
 public class GameTests : GameTest
 {
-	/// <summary>
-	/// A new game played up to the activities menu: the first statement, then a kiss.
-	/// </summary>
-	private static void ToActivities()
-	{
-		NewGame(0);
-		Until("Kiss");
-		Tap("Kiss");
-		Until("Speak");
-	}
-
 	[Fact]
 	public void StartSchedulesNotificationsAndMovesOn()
 	{
