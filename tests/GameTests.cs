@@ -63,8 +63,9 @@ public class GameTests : GameTest
 		Assert.True(Environment.UseHauntedHouse);
 		Assert.Contains(" I was so scared!\n", Look());
 		Until(" Coins: 60\n");
-		Until("Kiss");
+		KissThenWaitForActivities();
 		Assert.Equal(2, GirlAttributes.GetInt("TotalTurns"));
+		Assert.DoesNotContain("Haunted house", Look());
 	}
 
 	[Theory]
