@@ -10,7 +10,7 @@ public class MainMenuTests : GameTest
 		Start(Loader.SCENE_MAINMENU);
 		string screen = Look();
 		foreach (string button in new[] { "Match making", "Unlock full game!", "Help", "Achievements", "Stats", "More apps", "Get full version", "Customise Girlfriend", "Tell a friend" })
-			Assert.Contains("label", screen.Substring(screen.IndexOf(" " + button + "\n") - 20));
+			Assert.Contains(" " + button + "\n", screen);
 		Assert.Contains("label 440 860 180 60 Rate us", screen);
 		Assert.DoesNotContain("Resume", screen);
 		Assert.DoesNotContain("Get song", screen);
