@@ -32,8 +32,7 @@ public class GameMode_GetFullVersion : GameLogicMode
 
 		if (buyMeTextVOs.length > 0)
 		{
-			// Random.value can be 1.0, which would index one past the end.
-			return (string)buyMeTextVOs[(int)(buyMeTextVOs.length * Random.value)];
+			return (string)buyMeTextVOs[Random.Range(0, buyMeTextVOs.length)];
 		}
 		else
 		{

@@ -216,7 +216,7 @@ public class GirlGenerationController : MonoBehaviour
 					{
 						Stats.ClearBlondesInARow();
 					}
-					if (GirlAttributes.GetInt("HairColor") == (int)HairColour.Black)
+					if (GirlAttributes.GetInt("HairColor") == (int)HairColour.Black || GirlAttributes.GetInt("HairColor") == (int)HairColour.Brown)
 					{
 						Stats.AddBrunetteInARow();
 					}
@@ -224,7 +224,7 @@ public class GirlGenerationController : MonoBehaviour
 					{
 						Stats.ClearBrunettesInARow();
 					}
-					if (GirlAttributes.GetInt("HairColor") == (int)HairColour.Brown)
+					if (GirlAttributes.GetInt("HairColor") == (int)HairColour.Red)
 					{
 						Stats.AddRedHairInARow();
 					}

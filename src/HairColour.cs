@@ -2,5 +2,6 @@ public enum HairColour
 {
 	Blond,
 	Black,
-	Brown
+	Brown,
+	Red
 }

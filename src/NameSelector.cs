@@ -119,9 +119,7 @@ public partial class NameSelector
 		int numberOfSourceStrings = CountNames(e);
 		if (numberOfSourceStrings != 0)
 		{
-			// Random.value may return 1.0, making i equal to the count; GetNthNameWithMask then
-			// gets count + 1 and returns an empty string.
-			int i = (int)(UnityEngine.Random.value * numberOfSourceStrings);
+			int i = UnityEngine.Random.Range(0, numberOfSourceStrings);
 			return GetNthNameWithMask(i + 1, e);
 		}
 			
