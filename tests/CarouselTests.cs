@@ -44,7 +44,7 @@ public class CarouselTests : GameTest
 		Assert.Equal(0, GirlAttributes.GetInt("Score"));
 		Assert.Equal(1, Stats.Get("GirlsDated"));
 		int hair = GirlAttributes.GetInt("HairColor");
-		Assert.Equal(new[] { hair == 0 ? 3 : 0, hair == 1 ? 3 : 0, hair == 2 ? 3 : 0 }, new[] { "Blonde", "Brunette", "RedHair" }.Select(s => Stats.Get(s + "InARow")));
+		Assert.Equal(new[] { hair == 0 ? 3 : 0, hair == 1 || hair == 2 ? 3 : 0, hair == 3 ? 3 : 0 }, new[] { "Blonde", "Brunette", "RedHair" }.Select(s => Stats.Get(s + "InARow")));
 		Until("Coins:");
 	}
 
