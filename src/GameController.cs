@@ -16,8 +16,7 @@ public class GameController : MonoBehaviour
 		UITasks.Reset();
 		GameTasks.Reset();
 		
-		GameLogicController gameLogicController = GameLogicController.Instance();
-		gameLogicController.Initialise();
+		GameLogicController.Instance().Initialise();
 		
 		m_PageManager = new UIPageManager();
 	}
@@ -96,7 +95,7 @@ public class GameController : MonoBehaviour
 		{
 		    try
 		    {
-			    ActivityDef def = ActivitySheet.Instance().GetActivityByIndex(0);
+			    ActivitySheet.Instance().GetActivityByIndex(0);
 			}
 			catch(System.Exception)
 			{

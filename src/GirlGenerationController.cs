@@ -120,8 +120,7 @@ public class GirlGenerationController : MonoBehaviour
 			m_Gauges = UIPage_GirlInfo.CreateGauges();
 			for (int i = 0; i < m_Gauges.length; i++)
 			{
-				UIControl c = (UIControl)m_Gauges[i];
-				UISystem.AddControl(c);
+				UISystem.AddControl((UIControl)m_Gauges[i]);
 			}
 		}
 		GirlAttributes.SetFacialMapping(false);
@@ -131,11 +130,11 @@ public class GirlGenerationController : MonoBehaviour
 	}
 	public virtual void UpdateControls()
 	{
-		((UIControl_TextWithBackground)m_GirlName).SetText(GirlAttributes.GetString("Name"));
-		((UIControl_TextWithBackground)m_GirlNumber).SetText("#" + (m_CurrentGirl + 1));
-		((UIControl_TextWithBackground)m_LikesDislikes).SetText(GirlAttributes.GetLikesDislikesString(string.Empty, false));
-		((UIControl_TextWithBackground)m_AttributesLeft).SetText(GirlAttributes.GirlInfoLeftString());
-		((UIControl_TextWithBackground)m_AttributesRight).SetText(GirlAttributes.GirlInfoRightString());
+		m_GirlName.SetText(GirlAttributes.GetString("Name"));
+		m_GirlNumber.SetText("#" + (m_CurrentGirl + 1));
+		m_LikesDislikes.SetText(GirlAttributes.GetLikesDislikesString(string.Empty, false));
+		m_AttributesLeft.SetText(GirlAttributes.GirlInfoLeftString());
+		m_AttributesRight.SetText(GirlAttributes.GirlInfoRightString());
 		UIPage_GirlInfo.UpdateGauges(m_Gauges);
 	}
 	public virtual void Update()

@@ -69,7 +69,7 @@ public class Loader
 		}
 		else
 		{
-			Application.LoadLevel((int)nextLevel);
+			Application.LoadLevel(nextLevel);
 		}
 	}
 }

@@ -11,8 +11,7 @@ public class LoaderController : MonoBehaviour
 	//--------------------------
 	public static bool HasMusic()
 	{
-		var musicPlayer = GameObject.Find("MusicPlayer");
-		return musicPlayer != null;
+		return GameObject.Find("MusicPlayer") != null;
 	}
 	
 	static public bool NeedToRemoveMusic()

@@ -170,7 +170,7 @@ public class MainScreenController : MonoBehaviour
 		// All controls are removed first, so a repeated build does not add them twice.
 		UISystem.RemoveAllControls();
 
-		var titleScreen = this.AddMainControl("Title_Screen");
+		this.AddMainControl("Title_Screen");
 		if (Build.GetDebugMenuEnabled())
 		{
 			this.AddMainControl("Debug_Options");
@@ -229,7 +229,7 @@ public class MainScreenController : MonoBehaviour
 		this.AddRecommendControl("Title_Screen_Recommend");
 		this.AddRecommendControl("Title_Screen_Recommend_Later");
 		var recText = (UIControl_Text)this.AddRecommendControl("Title_Screen_Recommend_Text");
-		((UIControl_TextWithBackground)recText).SetText(            "Did you have fun with your\n"
+		recText.SetText(            "Did you have fun with your\n"
 		                    	+ (Build.IsMVG() ? "Virtual Girlfriend?\n\n" : "Virtual Boyfriend?\n\n")
 		                        + "If you found this game cool,\n"
 		                        + "please leave a positive review \n"
@@ -249,7 +249,7 @@ public class MainScreenController : MonoBehaviour
 	public virtual bool ButtonClicked(string name)
 	{
 		UIControl_Button control = (UIControl_Button)UISystem.GetControlByName(name);
-		return (control != null && control.ClickedOnce()) ? true : false;
+		return control != null && control.ClickedOnce();
 	}
 	
 	public virtual void Update()

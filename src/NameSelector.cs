@@ -77,8 +77,7 @@ public partial class NameSelector
 		int namesCount = 0;
 		for (int i = 0; i < m_Names.length; i++)
 		{
-			var name = m_Names[i];
-			GirlName gn = (GirlName)name;
+			GirlName gn = (GirlName)m_Names[i];
 			if (gn.CompareMask(bitmask))
 			{
 				namesCount++;
@@ -95,8 +94,7 @@ public partial class NameSelector
 		int count = 0;
 		for (int i = 0; i < m_Names.length; i++)
 		{
-			var name = m_Names[i];
-			GirlName gn = (GirlName)name;
+			GirlName gn = (GirlName)m_Names[i];
 			if (gn.CompareMask(m))
 			{
 				count++;
