@@ -109,9 +109,9 @@ public class GameMode_DailyReward : GameLogicMode
 		Vector2 controlsDelta = new Vector2(controlsShiftX, controlsShiftY);
 
 		// Move each to place it on the screen.
-		for(int day = 0; day < allControls.length; ++day) 
+		for(int i = 0; i < allControls.length; ++i) 
 		{
-			UIControl control = (UIControl)allControls[day];
+			UIControl control = (UIControl)allControls[i];
 			control.Move(controlsDelta);
 		}
 		

@@ -158,7 +158,7 @@ public class GirlGenerationController : MonoBehaviour
 			}
 		}
 		float xPos;
-		float dot;
+		float overshoot;
 		Vector3 pos;
 		switch (m_State)
 		{
@@ -290,13 +290,13 @@ public class GirlGenerationController : MonoBehaviour
 			{
 				// The exit target is the mirror of the entry side: after Next (+3) the old
 				// character leaves toward -3.
-				var girlInitialTarget = -m_GirlInitialXPos;
+				var girlExitTarget = -m_GirlInitialXPos;
 				// The exact > 0 test ends the slide only because the edge check below sets x
 				// exactly to the target.
-				if (m_Character != null && Mathf.Abs(m_Character.GetGameObject().transform.position.x - girlInitialTarget) > 0)
+				if (m_Character != null && Mathf.Abs(m_Character.GetGameObject().transform.position.x - girlExitTarget) > 0)
 				{
 					// IDLE - LERP TO POS
-					if (m_Character.GetGameObject().transform.position.x > girlInitialTarget)
+					if (m_Character.GetGameObject().transform.position.x > girlExitTarget)
 					{
 						xPos = m_Character.GetGameObject().transform.position.x - (m_GirlMovingSpeed * Time.deltaTime);
 						pos = m_Character.GetGameObject().transform.position;
@@ -310,12 +310,12 @@ public class GirlGenerationController : MonoBehaviour
 						pos.x = xPos;
 						m_Character.GetGameObject().transform.position = pos;
 					}
-					dot = m_Character.GetGameObject().transform.position.x - girlInitialTarget;
+					overshoot = m_Character.GetGameObject().transform.position.x - girlExitTarget;
 					// IDLE - EDGE CHECK
-					if ((m_GirlInitialXPos < 0 && dot > 0) || (m_GirlInitialXPos > 0 && dot < 0))
+					if ((m_GirlInitialXPos < 0 && overshoot > 0) || (m_GirlInitialXPos > 0 && overshoot < 0))
 					{
 						pos = m_Character.GetGameObject().transform.position;
-						pos.x = girlInitialTarget;
+						pos.x = girlExitTarget;
 						m_Character.GetGameObject().transform.position = pos;
 					}
 				}

@@ -46,10 +46,10 @@ public class MainScreenController : MonoBehaviour
 		}
 	}
 	
-	public virtual void SetRecommendActive(bool b)
+	public virtual void SetRecommendActive(bool active)
 	{
-		this.m_RecommendActive = b;
-		if (b)
+		this.m_RecommendActive = active;
+		if (active)
 		{
 			this.SetMainControlsVisible(false);
 			this.SetRecommendControlsVisible(true);
@@ -92,21 +92,21 @@ public class MainScreenController : MonoBehaviour
 		Application.OpenURL(url);
 	}
 
-	public virtual void SetMainControlsVisible(bool b)
+	public virtual void SetMainControlsVisible(bool visible)
 	{
 		for (int i = 0; i < this.m_MainControls.length; i++)
 		{
 			UIControl control = (UIControl)this.m_MainControls[i];
-			control.SetVisible(b);
+			control.SetVisible(visible);
 		}
 	}
 
-	public virtual void SetRecommendControlsVisible(bool b)
+	public virtual void SetRecommendControlsVisible(bool visible)
 	{
 		for (int i = 0; i < this.m_RecommendControls.length; i++)
 		{
 			UIControl control = (UIControl)this.m_RecommendControls[i];
-			control.SetVisible(b);
+			control.SetVisible(visible);
 		}
 	}
 

@@ -16,11 +16,11 @@ public class GirlName
 		m_Bitmask = bitmask;
 	}
 	
-	public virtual bool CompareMask(int m)
+	public virtual bool CompareMask(int mask)
 	{
-		// True if the name shares at least one bit with m. With a sign-bit-only overlap the result
+		// True if the name shares at least one bit with mask. With a sign-bit-only overlap the result
 		// is negative, so it counts as no match.
-		return ((m_Bitmask & m) > 0);
+		return ((m_Bitmask & mask) > 0);
 	}
 }
 
@@ -89,13 +89,13 @@ public partial class NameSelector
 	/// <summary>
 	/// n is 1-based; if n is 0 or larger than the number of matches, an empty string is returned.
 	/// </summary>
-	public virtual string GetNthNameWithMask(int n, int m)
+	public virtual string GetNthNameWithMask(int n, int mask)
 	{
 		int count = 0;
 		for (int i = 0; i < m_Names.length; i++)
 		{
 			GirlName gn = (GirlName)m_Names[i];
-			if (gn.CompareMask(m))
+			if (gn.CompareMask(mask))
 			{
 				count++;
 				if (count == n)
@@ -107,21 +107,21 @@ public partial class NameSelector
 		return "";
 	}
 			
-	public virtual string PickName(int e)
+	public virtual string PickName(int mask)
 	{
 		if (m_Names == null)
 		{
 			Initialise();
 		}
 		
-		int numberOfSourceStrings = CountNames(e);
+		int numberOfSourceStrings = CountNames(mask);
 		if (numberOfSourceStrings != 0)
 		{
 			int i = UnityEngine.Random.Range(0, numberOfSourceStrings);
-			return GetNthNameWithMask(i + 1, e);
+			return GetNthNameWithMask(i + 1, mask);
 		}
 			
-		// An empty string means no name matches the category mask e.
+		// An empty string means no name matches the category mask.
 		return "";
 	}
 }
