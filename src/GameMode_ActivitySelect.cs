@@ -22,7 +22,7 @@ public class GameMode_ActivitySelect : GameLogicMode
 	{
 		if(UITasks.SpeakSelected)
 		{
-			// Tell the girl to speak the girls ' last statement.
+			// Tell the girl to speak the girl's last statement.
 			UITasks.SpeakSelected = false;
 			SetLogicMode(GameModes.GirlStatement);
 		}

@@ -41,7 +41,7 @@ public class Loader
 	/// The scene the loader scene moves on to; it is only read once SCENE_LOADER is running.
 	/// </summary>
 	[NonSerialized]
-	public static int NextLevel = 2;
+	public static int NextLevel = SCENE_MATCHMAKING;
 
 	[NonSerialized]
 	public static bool UseLoadingScreen = false;
